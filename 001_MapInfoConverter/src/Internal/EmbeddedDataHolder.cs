@@ -1,0 +1,26 @@
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace MapInfoConverter.Internal
+{
+	/// <summary>
+	/// The resource name is the assembly name written twice, e.g. "Foo" gives "FooFoo".
+	/// </summary>
+	internal class EmbeddedDataHolder
+	{
+		internal static readonly byte[] ResourceBytes;
+
+		static EmbeddedDataHolder()
+		{
+			if (ResourceBytes == null)
+			{
+				Assembly executingAssembly = Assembly.GetExecutingAssembly();
+				Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(executingAssembly.GetName().Name + executingAssembly.GetName().Name);
+				// An exception here fails the type initializer, and the type stays unusable for
+				// the rest of the process.
+				ResourceBytes = StreamHelper.bn(manifestResourceStream);
+			}
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+namespace MapInfoConverter
+{
+	/// <summary>
+	/// ProjectionName, ProjectionParameters and ControlPoints stay null until set.
+	/// </summary>
+	public class SettingProjection
+	{
+		internal SettingProjection()
+		{
+			this.Zone = 1;
+			this.Units = 104;
+			this.DatumName = "";
+		}
+
+		internal string ProjectionName;
+
+		internal string[] ProjectionParameters;
+
+		internal int Zone;
+
+		internal int Units;
+
+		internal string DatumName;
+
+		internal MapInfoConverter.PointDouble[] ControlPoints;
+	}
+}

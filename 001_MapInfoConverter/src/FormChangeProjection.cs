@@ -28,39 +28,39 @@ namespace MapInfoConverter
             }
             // An empty FailName leaves the title unchanged.
             if (FailName.Length > 0) Text = Text + @" - " + FailName;
-            textBox_TemplateProjection.Text = sp.P1;
+            textBox_TemplateProjection.Text = sp.ProjectionName;
 
             // 描画値読込
-            MonsterGeo.ConvertPixelToEarth(gsp, sp);
-            txt_PixelOffsetX.Text = gsp.PixelOffsetX.ToString();
-            txt_PixelOffsetY.Text = gsp.PixelOffsetY.ToString();
-            txt_XBar.Text = gsp.XBar.ToString();
-            txt_YBar.Text = gsp.YBar.ToString();
+            MonsterGeo.InitGeoStartValues(gsp, sp);
+            txt_PixelOffsetX.Text = gsp.FalseEasting.ToString();
+            txt_PixelOffsetY.Text = gsp.FalseNorthing.ToString();
+            txt_XBar.Text = gsp.CentralMeridian.ToString();
+            txt_YBar.Text = gsp.ScaleFactor.ToString();
 
             // 元データ
-            if (sp.PositionPixel != null)
+            if (sp.ControlPoints != null)
             {
-                // PositionPixel X and Y are shown crossed: Y goes to the X boxes and X to the Y
+                // ControlPoints X and Y are shown crossed: Y goes to the X boxes and X to the Y
                 // boxes, and point 0 fills X1/Y2 while point 1 fills X2/Y1. Keep this mapping
                 // matched with the converted boxes below.
-                textBox_X1.Text = sp.PositionPixel[0].Y.ToString();
-                textBox_Y2.Text = sp.PositionPixel[0].X.ToString();
-                textBox_X2.Text = sp.PositionPixel[1].Y.ToString();
-                textBox_Y1.Text = sp.PositionPixel[1].X.ToString();
+                textBox_X1.Text = sp.ControlPoints[0].Y.ToString();
+                textBox_Y2.Text = sp.ControlPoints[0].X.ToString();
+                textBox_X2.Text = sp.ControlPoints[1].Y.ToString();
+                textBox_Y1.Text = sp.ControlPoints[1].X.ToString();
 
                 // 変換後データ
-                if (MonsterGeo.CheckIdString(sp.P4))
+                if (!MonsterGeo.IsTransversalProjection(sp.GeoMethod))
                 {
-                    // This converts PositionPixel in place, so after this call sp holds earth
-                    // coordinates, not pixels. Any code reading sp.PositionPixel afterwards sees
+                    // This converts ControlPoints in place, so after this call sp holds earth
+                    // coordinates, not pixels. Any code reading sp.ControlPoints afterwards sees
                     // the converted values.
-                    MonsterGeo.ConvertPixelToEarth(sp.PositionPixel, gsp, sp.P4);
+                    MonsterGeo.GeoToCartesian(sp.ControlPoints, gsp, sp.GeoMethod);
                     // Converted values are shown with six decimals; the pixel values above use the
                     // default format.
-                    textBox_X3.Text = sp.PositionPixel[0].Y.ToString(@"0.000000");
-                    textBox_Y4.Text = sp.PositionPixel[0].X.ToString(@"0.000000");
-                    textBox_X4.Text = sp.PositionPixel[1].Y.ToString(@"0.000000");
-                    textBox_Y3.Text = sp.PositionPixel[1].X.ToString(@"0.000000");
+                    textBox_X3.Text = sp.ControlPoints[0].Y.ToString(@"0.000000");
+                    textBox_Y4.Text = sp.ControlPoints[0].X.ToString(@"0.000000");
+                    textBox_X4.Text = sp.ControlPoints[1].Y.ToString(@"0.000000");
+                    textBox_Y3.Text = sp.ControlPoints[1].X.ToString(@"0.000000");
                 }
             }
         }
@@ -80,10 +80,10 @@ namespace MapInfoConverter
             // matter because nothing is assigned until all four succeed.
             if (!double.TryParse(txt_YBar.Text, out y)) return;
             if (!double.TryParse(txt_XBar.Text, out x)) return;
-            gsp.PixelOffsetX = a;
-            gsp.PixelOffsetY = b;
-            gsp.XBar = x;
-            gsp.YBar = y;
+            gsp.FalseEasting = a;
+            gsp.FalseNorthing = b;
+            gsp.CentralMeridian = x;
+            gsp.ScaleFactor = y;
 
         }
 

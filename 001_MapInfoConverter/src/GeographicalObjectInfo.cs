@@ -12,16 +12,16 @@ namespace MapInfoConverter
 		{
 			this.Opacity = 104;
 			this.LineWidth = 1;
-			// Starts at -1 so an object that was never given a position differs from index 0.
-			this.Index = -1;
+			// Starts at -1: no further sections follow this object.
+			this.DependentObject = -1;
 			this.IsSelected = false;
 			// Starts empty rather than null, so it can be read without a null check.
 			this.SQLiteDataStr = "";
 		}
 
-		internal MapInfoConverter.PointDouble[] Points;
+		internal MapInfoConverter.PointDouble[] PackOfBaets;
 
-		internal int Index;
+		internal int DependentObject;
 
 		internal bool IsSelected;
 

@@ -618,7 +618,7 @@ namespace MapInfoConverter
                             }
                             try
                             {
-                                command.CommandText = "DROP TABLE TSP";
+                                command.CommandText = "DROP TABLE FRAMEWORK";
                                 command.ExecuteNonQuery();
                             }
                             catch
@@ -627,13 +627,12 @@ namespace MapInfoConverter
                                 command.ExecuteNonQuery();
                             }
                         }
-                        else
                         {
-                            command.CommandText = "";
+                            command.CommandText = "CREATE TABLE Contur (Number INTEGER, Data TEXT)";
                             command.ExecuteNonQuery();
-                            command.CommandText = "";
+                            command.CommandText = "CREATE TABLE Lines (Number INTEGER, Data TEXT)";
                             command.ExecuteNonQuery();
-                            command.CommandText = "";
+                            command.CommandText = "CREATE TABLE FRAMEWORK (Number INTEGER, Data TEXT)";
                             command.ExecuteNonQuery();
                         }
                         if (this.conturs.Count > 0)

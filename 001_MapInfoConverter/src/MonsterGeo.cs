@@ -169,8 +169,8 @@ namespace MapInfoConverter
             var mu = arc / (gp.SemiMajorAxis * (1 - gp.E2 * (0.25 + gp.E2 * (0.046875 + 0.01953125 * gp.E2))));
             var sin2Mu = Math.Sin(2 * mu);
             var cos2Mu = Math.Cos(2 * mu);
-            var phi1 = mu + gp.E1 * sin2Mu * (1.5 - 0.84375 * gp.E2 + (1.3125 * gp.E1 - 1.71875 * gp.E1E2) * 2 * cos2Mu +
-                    1.5729166666666667 * gp.E2 * (3 - 4 * sin2Mu * sin2Mu) + 2.142578125 * gp.E1E2 * 4 * cos2Mu * (1 - 2 * sin2Mu * sin2Mu));
+            var phi1 = mu + gp.E1 * sin2Mu * (1.5 - 0.84375 * gp.E1 * gp.E1 + (1.3125 * gp.E1 - 1.71875 * gp.E1 * gp.E1 * gp.E1) * 2 * cos2Mu +
+                    1.5729166666666667 * gp.E1 * gp.E1 * (3 - 4 * sin2Mu * sin2Mu) + 2.142578125 * gp.E1 * gp.E1 * gp.E1 * 4 * cos2Mu * (1 - 2 * sin2Mu * sin2Mu));
             var sinPhi1 = Math.Sin(phi1);
             var cosPhi1 = Math.Cos(phi1);
             var tanPhi1 = sinPhi1 / cosPhi1;

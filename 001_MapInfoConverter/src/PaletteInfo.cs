@@ -24,7 +24,7 @@ namespace MapInfoConverter
 			}
 		}
 
-		public string Desc
+		public string Name
 		{
 			get
 			{

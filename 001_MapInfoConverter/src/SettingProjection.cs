@@ -8,7 +8,7 @@ namespace MapInfoConverter
 	{
 		internal SettingProjection()
 		{
-			this.Zone = 1;
+			this.GeoMethod = 1;
 			this.Units = 104;
 			this.DatumName = "";
 		}
@@ -17,7 +17,7 @@ namespace MapInfoConverter
 
 		internal string[] ProjectionParameters;
 
-		internal int Zone;
+		internal int GeoMethod;
 
 		internal int Units;
 

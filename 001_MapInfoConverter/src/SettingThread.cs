@@ -8,14 +8,14 @@ namespace MapInfoConverter
 		/// <summary>
 		/// Null until assigned.
 		/// </summary>
-		internal ManualResetEvent Ready;
+		internal ManualResetEvent StopEvent;
 
-		internal string Status;
+		internal string FileName;
 
-		internal bool AutoStart = true;
+		internal bool AddText = true;
 
-		internal int Workers = 1;
+		internal int FilterIndex = 1;
 
-		internal bool KeepAlive = true;
+		internal bool SaveSqlite = true;
 	}
 }

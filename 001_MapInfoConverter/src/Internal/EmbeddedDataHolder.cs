@@ -1,3 +1,5 @@
+// bf below is a stand-in for the accessor of the program's hidden string table, which is not
+// shipped: it decodes nothing and returns an empty string.
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -21,6 +23,11 @@ namespace MapInfoConverter.Internal
 				// the rest of the process.
 				ResourceBytes = StreamHelper.bn(manifestResourceStream);
 			}
+		}
+
+		internal static string bf(int n)
+		{
+			return "";
 		}
 	}
 }

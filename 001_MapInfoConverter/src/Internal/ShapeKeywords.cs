@@ -8,38 +8,38 @@ namespace MapInfoConverter.Internal
 	/// </summary>
 	internal class ShapeKeywords
 	{
-		private const string Region = "region";
+		internal const string Region = "region";
 
-		private const string Brush = "brush";
+		internal const string Brush = "brush";
 
-		private const string Pline = "pline";
+		internal const string Pline = "pline";
 
-		private const string Multiple = "multiple";
+		internal const string Multiple = "multiple";
 
-		private const string Pen = "pen";
+		internal const string Pen = "pen";
 
-		private const string Text = "text";
+		internal const string Text = "text";
 
-		private const string Point = "point";
+		internal const string Point = "point";
 
-		private const string Delimiter = "delimiter";
+		internal const string Delimiter = "delimiter";
 
-		private const string Columns = "columns";
+		internal const string Columns = "columns";
 
-		private const string Data = "data";
+		internal const string Data = "data";
 
-		private const string Rect = "rect";
+		internal const string Rect = "rect";
 
-		private const string Line = "line";
+		internal const string Line = "line";
 
-		private const string Arc = "arc";
+		internal const string Arc = "arc";
 
-		private const string RoundRect = "roundrect";
+		internal const string RoundRect = "roundrect";
 
-		private const string Ellipse = "ellipse";
+		internal const string Ellipse = "ellipse";
 
-		private const string CoordSysEarthProjection = "coordsys earth projection";
+		internal const string CoordSysEarthProjection = "coordsys earth projection";
 
-		private const string Bounds = "bounds";
+		internal const string Bounds = "bounds";
 	}
 }

@@ -11,5 +11,15 @@ namespace MapInfoConverter.Internal
 		public StreamHelper()
 		{
 		}
+
+		/// <summary>
+		/// Reads the whole stream into a byte array.
+		/// </summary>
+		internal static byte[] bn(System.IO.Stream stream)
+		{
+			System.IO.MemoryStream memory = new System.IO.MemoryStream();
+			stream.CopyTo(memory);
+			return memory.ToArray();
+		}
 	}
 }

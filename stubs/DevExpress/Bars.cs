@@ -315,6 +315,7 @@ namespace DevExpress.XtraBars
                 foreach (Action close in closes) close();
             };
             menu.Show(point);
+            if (menu.Items.Count > 0) ((ToolStripControlHost)menu.Items[0]).Focus();
         }
     }
 }

@@ -20,7 +20,11 @@ namespace DevExpress.XtraEditors
         public RepositoryItemTextEdit Properties { get { return properties; } }
     }
 
-    public class LabelControl : Label { }
+    /// <summary>Sized to its text, as the real label control is.</summary>
+    public class LabelControl : Label
+    {
+        public LabelControl() { AutoSize = true; }
+    }
 
     public class SimpleButton : Button { }
 

@@ -281,32 +281,25 @@ namespace DevExpress.XtraGrid
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseClick(e);
-            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            GridColumn column = Columns[e.ColumnIndex].Tag as GridColumn;
-            EditorButton button = Columns[e.ColumnIndex].Tag as EditorButton;
-            if (column != null)
+            EditorButton button = e.ColumnIndex < 0 ? null : Columns[e.ColumnIndex].Tag as EditorButton;
+            if (e.RowIndex < 0 || button == null || e.Button != MouseButtons.Left) return;
+            for (int i = e.ColumnIndex; i >= 0; i--)
             {
-                Rectangle cell = GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                View.RaiseRowCellClick(new RowCellClickEventArgs(e.Button, e.Clicks, cell.X + e.X, cell.Y + e.Y, e.Delta, e.RowIndex, column));
-            }
-            else if (button != null && e.Button == MouseButtons.Left)
-            {
-                for (int i = e.ColumnIndex; i >= 0; i--)
-                {
-                    GridColumn owner = Columns[i].Tag as GridColumn;
-                    if (owner == null) continue;
-                    ((RepositoryItemButtonEdit)owner.ColumnEdit).RaiseButtonClick(this, button);
-                    break;
-                }
+                GridColumn owner = Columns[i].Tag as GridColumn;
+                if (owner == null) continue;
+                ((RepositoryItemButtonEdit)owner.ColumnEdit).RaiseButtonClick(this, button);
+                break;
             }
         }
 
         /// <summary>
-        /// A left press on a column header is held back until the mouse moves: then DragObjectStart
-        /// is raised, and the grid's own column move goes on only while Allow stays true.
+        /// A right press keeps the selection. A left press on a column header is held back until the
+        /// mouse moves: then DragObjectStart is raised, and the grid's own column move goes on only
+        /// while Allow stays true.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Right) return;
             HitTestInfo hit = HitTest(e.X, e.Y);
             if (e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0)
             {
@@ -344,7 +337,10 @@ namespace DevExpress.XtraGrid
                 base.OnMouseDown(headerDown);
                 headerDown = null;
             }
-            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Right) base.OnMouseUp(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            GridColumn column = hit.Type == DataGridViewHitTestType.Cell ? Columns[hit.ColumnIndex].Tag as GridColumn : null;
+            if (column != null) View.RaiseRowCellClick(new RowCellClickEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, hit.RowIndex, column));
         }
 
         protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)

@@ -70,7 +70,9 @@ namespace Maler
             string rest = line.Substring(end + 1);
             if (rest.StartsWith(",\""))
             {
-                end = rest.IndexOf('"', 2);
+                // The label is written unescaped: it closes at the quote before the next field.
+                end = rest.IndexOf("\",", 2);
+                if (end < 0) end = rest.LastIndexOf('"');
                 item.Label = rest.Substring(2, end - 2);
                 rest = rest.Substring(end + 1);
             }

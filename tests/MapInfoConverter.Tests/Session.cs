@@ -70,11 +70,17 @@ namespace MapInfoConverter.Tests
         /// <summary>Выгрузить to path (filter 1 Atlas GIS, 2 MapInfo), then waits for the export to end.</summary>
         public void Export(string path, int filter)
         {
+            Start(path, filter);
+            Ui.WaitFor(() => ExportThread == null || !ExportThread.IsAlive);
+            Application.DoEvents();
+        }
+
+        /// <summary>Выгрузить to path; the export goes on in its thread.</summary>
+        public void Start(string path, int filter)
+        {
             file = path;
             filterIndex = filter;
             Click("Выгрузить");
-            Ui.WaitFor(() => ExportThread == null || !ExportThread.IsAlive);
-            Application.DoEvents();
         }
 
         public Thread ExportThread { get { return (Thread)Ui.Field(Form, "exportThread"); } }

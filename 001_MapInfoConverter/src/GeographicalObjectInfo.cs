@@ -4,7 +4,7 @@ using System.Drawing;
 namespace MapInfoConverter
 {
 	/// <summary>
-	/// Name, Label, Coment and Points stay null until assigned.
+	/// Name, Label, Coment and PackOfBaets stay null until assigned.
 	/// </summary>
 	public class GeographicalObjectInfo
 	{

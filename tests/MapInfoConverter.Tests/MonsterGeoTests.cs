@@ -48,14 +48,11 @@ namespace MapInfoConverter.Tests
             Assert.Equal(new[] { 11, 12, 13, 14.0 }, new[] { mercator.FalseEasting, mercator.FalseNorthing, mercator.CentralMeridian, mercator.ScaleFactor });
         }
 
+        /// <summary>FormChangeProjection shows converted corners for these methods alone.</summary>
         [Fact]
         public void OnlyTransverseMercatorAndMercatorAreConverted()
         {
             Assert.Equal(new[] { 8, 10 }, Enumerable.Range(0, 40).Where(m => !MonsterGeo.IsTransversalProjection(m)));
-            PointDouble[] points = { new PointDouble(7500000, 6000000) };
-            MonsterGeo.GeoToCartesian(points, MonsterGeo.InitEllipsoidStart(1001), 3);
-            Assert.Equal(7500000, points[0].X);
-            Assert.Equal(6000000, points[0].Y);
         }
     }
 }

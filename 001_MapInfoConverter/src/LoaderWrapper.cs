@@ -106,7 +106,7 @@ namespace MapInfoConverter
                 {
                     info.Code = select.selectedPalette.Code;
                 }
-                else if (select.typeColumnIndex < table.Columns.Count)
+                else
                 {
                     double code;
                     double.TryParse(row[select.typeColumnIndex].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out code);

@@ -133,10 +133,7 @@ namespace DevExpress.XtraGrid
             {
                 case ButtonPredefines.Ellipsis: return "...";
                 case ButtonPredefines.SpinUp: return "^";
-                case ButtonPredefines.SpinDown: return "v";
                 case ButtonPredefines.Right: return ">";
-                case ButtonPredefines.Left: return "<";
-                case ButtonPredefines.Delete: return "x";
                 default: return "";
             }
         }
@@ -446,7 +443,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowAlways }
 
     public class BaseView : Component, ISupportInitialize
     {

@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Combo, Ellipsis, SpinUp, SpinDown, Right, Left, Delete }
+    public enum ButtonPredefines { Combo, Ellipsis, SpinUp, Right }
 
     public enum CheckStyles { Standard, Radio }
 

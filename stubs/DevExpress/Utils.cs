@@ -3,11 +3,11 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { Default, True, False }
+    public enum DefaultBoolean { Default, False }
 
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None }
 
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Center }
 
     /// <summary>Cell appearance handed to CustomDrawCell; the grid paints the cell with it.</summary>
     public class AppearanceObject

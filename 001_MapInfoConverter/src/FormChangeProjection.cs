@@ -51,16 +51,15 @@ namespace MapInfoConverter
                 // 変換後データ
                 if (!MonsterGeo.IsTransversalProjection(sp.GeoMethod))
                 {
-                    // This converts ControlPoints in place, so after this call sp holds earth
-                    // coordinates, not pixels. Any code reading sp.ControlPoints afterwards sees
-                    // the converted values.
-                    MonsterGeo.GeoToCartesian(sp.ControlPoints, gsp, sp.GeoMethod);
+                    // A copy is converted, so sp keeps its pixel coordinates.
+                    PointDouble[] points = { new PointDouble(sp.ControlPoints[0].X, sp.ControlPoints[0].Y), new PointDouble(sp.ControlPoints[1].X, sp.ControlPoints[1].Y) };
+                    MonsterGeo.GeoToCartesian(points, gsp, sp.GeoMethod);
                     // Converted values are shown with six decimals; the pixel values above use the
                     // default format.
-                    textBox_X3.Text = sp.ControlPoints[0].Y.ToString(@"0.000000");
-                    textBox_Y4.Text = sp.ControlPoints[0].X.ToString(@"0.000000");
-                    textBox_X4.Text = sp.ControlPoints[1].Y.ToString(@"0.000000");
-                    textBox_Y3.Text = sp.ControlPoints[1].X.ToString(@"0.000000");
+                    textBox_X3.Text = points[0].Y.ToString(@"0.000000");
+                    textBox_Y4.Text = points[0].X.ToString(@"0.000000");
+                    textBox_X4.Text = points[1].Y.ToString(@"0.000000");
+                    textBox_Y3.Text = points[1].X.ToString(@"0.000000");
                 }
             }
         }

@@ -245,8 +245,11 @@ namespace MapInfoConverter
             if ((this.exportThread != null) && (this.stopEvent != null))
             {
                 this.stopEvent.Set();
-                while (this.exportThread.ThreadState == System.Threading.ThreadState.Running)
+                while (this.exportThread.IsAlive)
+                {
+                    Application.DoEvents();
                     Thread.Sleep(1);
+                }
             }
         }
 
@@ -358,6 +361,7 @@ namespace MapInfoConverter
             byte[] array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
             stream.Write(array, 0, array.Length);
             bool proceed = true;
+            string error = null;
             this.lastProgress = -1;
             this.progressText = "";
             if (this.conturs.Count > 0)
@@ -549,13 +553,16 @@ namespace MapInfoConverter
                 {
                     try
                     {
-                        FileStream fileStream = new FileStream(fileName, FileMode.Create);
-                        byte[] buf = stream.ToArray();
-                        fileStream.Write(buf, 0, buf.Length);
-                        fileStream.Close();
+                        using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
+                        {
+                            byte[] buf = stream.ToArray();
+                            fileStream.Write(buf, 0, buf.Length);
+                            fileStream.Close();
+                        }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        error = ex.Message;
                     }
                 }
                 else if (settings.FilterIndex == 2)
@@ -566,9 +573,11 @@ namespace MapInfoConverter
                         MPLoader loader = new MPLoader();
                         VectorMap map = loader.CreateMap(stream, true);
                         bool saved = loader.SaveMap(map, fileName, null, "", false);
+                        if (!saved) error = fileName;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        error = ex.Message;
                     }
                 }
             }
@@ -701,19 +710,28 @@ namespace MapInfoConverter
                         }
                         catch
                         {
+                            transaction.Rollback();
+                            throw;
                         }
                         transaction.Commit();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        error = ex.Message;
                     }
                     cnn.Close();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    error = ex.Message;
                 }
             }
-            if ((cancelEvent == null) || !cancelEvent.WaitOne(0))
+            if (error != null)
+            {
+                this.progressText = "Ошибка: " + error + " ";
+                this.UpdateProgress();
+            }
+            else if ((cancelEvent == null) || !cancelEvent.WaitOne(0))
             {
                 this.progressText = "Ok";
                 this.progressPercent = 100;

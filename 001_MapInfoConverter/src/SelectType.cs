@@ -230,16 +230,18 @@ namespace MapInfoConverter
 
         /// <summary>
         /// Both check edits share RadioGroupIndex 100, so only one is ever checked. The handler
-        /// fires on both check and uncheck, and each handler forces its own layout.
+        /// fires on both check and uncheck; only the checked one sets the layout.
         /// </summary>
         private void checkByField_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.checkByField.Checked) return;
             this.radioGroupType.Visible = true;
             this.lookUpPalette.Visible = false;
         }
 
         private void checkByPalette_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.checkByPalette.Checked) return;
             this.radioGroupType.Visible = false;
             this.lookUpPalette.Visible = true;
         }

@@ -21,8 +21,8 @@ namespace MapInfoConverter
 		internal void SaveState(Form frm)
 		{
 			this.fsave = frm.WindowState;
-			this.position_save = frm.Location;
-			this.size_save = frm.Size;
+			this.position_save = frm.WindowState == FormWindowState.Normal ? frm.Location : frm.RestoreBounds.Location;
+			this.size_save = frm.WindowState == FormWindowState.Normal ? frm.Size : frm.RestoreBounds.Size;
 		}
 
 		/// <summary>

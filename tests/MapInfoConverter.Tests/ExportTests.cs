@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,6 +74,9 @@ namespace MapInfoConverter.Tests
 
                     session.Load(full);
                     Assert.Equal(loaded, Summary(session));
+
+                    session.Export(Path.Combine(folder, "missing", "bare.ann"), 1);
+                    Assert.StartsWith("Ошибка", session.Status);
                 }
             });
         }
@@ -106,6 +110,10 @@ namespace MapInfoConverter.Tests
                     };
                     session.Load(output);
                     Assert.Equal(loaded, Summary(session));
+
+                    session.Item("Сохранить дополнительные параметры").PerformClick();
+                    session.Export(Path.Combine(folder, "missing", "out.tab"), 2);
+                    Assert.StartsWith("Ошибка", session.Status);
                 }
             });
         }
@@ -122,6 +130,11 @@ namespace MapInfoConverter.Tests
                 {
                     session.Load(tab);
                     session.Export(output, 1);
+                    Assert.StartsWith("Ok", session.Status);
+
+                    Directory.CreateDirectory(Path.Combine(folder, "dir.sqlite"));
+                    session.Export(Path.Combine(folder, "dir.ann"), 1);
+                    Assert.StartsWith("Ошибка", session.Status);
                 }
             });
             using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.ChangeExtension(output, ".sqlite")))
@@ -168,6 +181,13 @@ namespace MapInfoConverter.Tests
                     Assert.True(session.Item("Выгрузить").Enabled);
                     Assert.False(session.Item("Прервать").Enabled);
                     Assert.False(File.Exists(output));
+
+                    // Closed while the export waits for the window: the export ends before the window goes.
+                    session.Start(output, 1);
+                    Ui.WaitFor(() => session.Status.StartsWith("Подготовка"));
+                    Thread.Sleep(200);
+                    session.Form.Close();
+                    Assert.False(session.ExportThread.IsAlive);
                 }
             });
         }

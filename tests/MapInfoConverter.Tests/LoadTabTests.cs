@@ -25,16 +25,18 @@ namespace MapInfoConverter.Tests
                 using (Session session = new Session())
                 {
                     GeoParamStart shown = null;
+                    SettingProjection setting = null;
                     session.OnSelectType = select =>
                     {
                         Drop(select, "gridLabels_DragDrop", 1);
                         Drop(select, "gridFixed_DragDrop", 2);
                     };
-                    session.OnProjection = projection => shown = projection.gsp;
+                    session.OnProjection = projection => { shown = projection.gsp; setting = projection.sp; };
                     session.Load(tab);
 
                     Assert.Equal(7500000, shown.FalseEasting);
                     Assert.Equal(39, shown.CentralMeridian);
+                    Assert.Equal(new[] { 7000000, 5000000, 8000000, 7000000.0 }, new[] { setting.ControlPoints[0].X, setting.ControlPoints[0].Y, setting.ControlPoints[1].X, setting.ControlPoints[1].Y });
                     GeographicalObjectInfo contur = session.Conturs.Single();
                     Assert.Equal(5, contur.Code);
                     Assert.Equal("5 Лес \"густой\"", contur.Label);

@@ -43,7 +43,7 @@ namespace MapInfoConverter
 		{
 			get
 			{
-				return string.Format(EmbeddedDataHolder.bf(1), this.Code);
+				return string.Format(EmbeddedDataHolder.GetString(1), this.Code);
 			}
 		}
 	}

@@ -95,7 +95,7 @@ namespace MapInfoConverter
             }
             if (this.layerName.Length > 0)
             {
-                this.Text = this.Text + EmbeddedDataHolder.bf(99) + this.layerName;
+                this.Text = this.Text + EmbeddedDataHolder.GetString(99) + this.layerName;
             }
             this.displayColumns = new List<MidTabl>();
             this.gridData.DataSource = this.sourceTable;
@@ -133,7 +133,7 @@ namespace MapInfoConverter
                 // Each item's value is the MidTabl and its text is the formatted index followed by
                 // the column name. The item order matches the column order, so SelectedIndex
                 // equals the column index.
-                RadioGroupItem item = new RadioGroupItem(this.displayColumns[i], string.Format(EmbeddedDataHolder.bf(4544), i) + this.displayColumns[i].FilterString);
+                RadioGroupItem item = new RadioGroupItem(this.displayColumns[i], string.Format(EmbeddedDataHolder.GetString(4544), i) + this.displayColumns[i].FilterString);
                 this.radioGroupType.Properties.Items.Add(item);
             }
             // typeColumnIndex must be a valid item index when the dialog loads.
@@ -478,19 +478,19 @@ namespace MapInfoConverter
             this.groupBoxButtons.Controls.Add(this.btnOk);
             this.groupBoxButtons.Dock = DockStyle.Bottom;
             this.groupBoxButtons.Location = new Point(0, 466);
-            this.groupBoxButtons.Name = EmbeddedDataHolder.bf(2708);
+            this.groupBoxButtons.Name = EmbeddedDataHolder.GetString(2708);
             this.groupBoxButtons.Size = new Size(544, 40);
             this.groupBoxButtons.TabIndex = 3;
             this.groupBoxButtons.TabStop = false;
             this.btnOk.Location = new Point(6, 11);
-            this.btnOk.Name = EmbeddedDataHolder.bf(3020);
+            this.btnOk.Name = EmbeddedDataHolder.GetString(3020);
             this.btnOk.Size = new Size(75, 23);
             this.btnOk.TabIndex = 1;
-            this.btnOk.Text = EmbeddedDataHolder.bf(3047);
+            this.btnOk.Text = EmbeddedDataHolder.GetString(3047);
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
             this.splitMain.Dock = DockStyle.Fill;
             this.splitMain.Location = new Point(0, 0);
-            this.splitMain.Name = EmbeddedDataHolder.bf(4559);
+            this.splitMain.Name = EmbeddedDataHolder.GetString(4559);
             this.splitMain.Orientation = Orientation.Horizontal;
             this.splitMain.Panel1.Controls.Add(this.groupBoxFields);
             this.splitMain.Panel2.Controls.Add(this.groupBoxType);
@@ -500,14 +500,14 @@ namespace MapInfoConverter
             this.groupBoxFields.Controls.Add(this.splitFields);
             this.groupBoxFields.Dock = DockStyle.Fill;
             this.groupBoxFields.Location = new Point(0, 0);
-            this.groupBoxFields.Name = EmbeddedDataHolder.bf(3001);
+            this.groupBoxFields.Name = EmbeddedDataHolder.GetString(3001);
             this.groupBoxFields.Size = new Size(544, 373);
             this.groupBoxFields.TabIndex = 3;
             this.groupBoxFields.TabStop = false;
-            this.groupBoxFields.Text = EmbeddedDataHolder.bf(4590);
+            this.groupBoxFields.Text = EmbeddedDataHolder.GetString(4590);
             this.splitFields.Dock = DockStyle.Fill;
             this.splitFields.Location = new Point(3, 16);
-            this.splitFields.Name = EmbeddedDataHolder.bf(4641);
+            this.splitFields.Name = EmbeddedDataHolder.GetString(4641);
             this.splitFields.Orientation = Orientation.Horizontal;
             this.splitFields.Panel1.Controls.Add(this.gridData);
             this.splitFields.Panel2.Controls.Add(this.splitLists);
@@ -518,7 +518,7 @@ namespace MapInfoConverter
             this.gridData.Dock = DockStyle.Fill;
             this.gridData.Location = new Point(0, 0);
             this.gridData.MainView = this.gridViewData;
-            this.gridData.Name = EmbeddedDataHolder.bf(4672);
+            this.gridData.Name = EmbeddedDataHolder.GetString(4672);
             this.gridData.Size = new Size(538, 185);
             this.gridData.TabIndex = 3;
             this.gridData.ViewCollection.AddRange(new BaseView[]
@@ -526,7 +526,7 @@ namespace MapInfoConverter
                 this.gridViewData
             });
             this.gridViewData.GridControl = this.gridData;
-            this.gridViewData.Name = EmbeddedDataHolder.bf(4697);
+            this.gridViewData.Name = EmbeddedDataHolder.GetString(4697);
             this.gridViewData.OptionsBehavior.ReadOnly = true;
             this.gridViewData.OptionsSelection.MultiSelect = true;
             this.gridViewData.OptionsSelection.MultiSelectMode = GridMultiSelectMode.CellSelect;
@@ -537,20 +537,20 @@ namespace MapInfoConverter
             this.splitLists.Dock = DockStyle.Fill;
             this.splitLists.Horizontal = false;
             this.splitLists.Location = new Point(0, 0);
-            this.splitLists.Name = EmbeddedDataHolder.bf(2486);
+            this.splitLists.Name = EmbeddedDataHolder.GetString(2486);
             this.splitLists.Panel1.Controls.Add(this.gridLabels);
-            this.splitLists.Panel1.Text = EmbeddedDataHolder.bf(2531);
+            this.splitLists.Panel1.Text = EmbeddedDataHolder.GetString(2531);
             this.splitLists.Panel2.Controls.Add(this.gridFixed);
-            this.splitLists.Panel2.Text = EmbeddedDataHolder.bf(2544);
+            this.splitLists.Panel2.Text = EmbeddedDataHolder.GetString(2544);
             this.splitLists.Size = new Size(538, 165);
             this.splitLists.SplitterPosition = 79;
             this.splitLists.TabIndex = 1;
-            this.splitLists.Text = EmbeddedDataHolder.bf(2486);
+            this.splitLists.Text = EmbeddedDataHolder.GetString(2486);
             this.gridLabels.AllowDrop = true;
             this.gridLabels.Dock = DockStyle.Fill;
             this.gridLabels.Location = new Point(0, 0);
             this.gridLabels.MainView = this.gridViewLabels;
-            this.gridLabels.Name = EmbeddedDataHolder.bf(4716);
+            this.gridLabels.Name = EmbeddedDataHolder.GetString(4716);
             this.gridLabels.RepositoryItems.AddRange(new RepositoryItem[]
             {
                 this.repoLabelButtons
@@ -568,15 +568,15 @@ namespace MapInfoConverter
                 this.colLabelField
             });
             this.gridViewLabels.GridControl = this.gridLabels;
-            this.gridViewLabels.Name = EmbeddedDataHolder.bf(4731);
+            this.gridViewLabels.Name = EmbeddedDataHolder.GetString(4731);
             this.gridViewLabels.OptionsCustomization.AllowColumnMoving = false;
             this.gridViewLabels.OptionsView.ShowGroupPanel = false;
             this.gridViewLabels.OptionsView.ShowIndicator = false;
             this.gridViewLabels.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-            this.colLabelField.Caption = EmbeddedDataHolder.bf(4750);
+            this.colLabelField.Caption = EmbeddedDataHolder.GetString(4750);
             this.colLabelField.ColumnEdit = this.repoLabelButtons;
-            this.colLabelField.FieldName = EmbeddedDataHolder.bf(4880);
-            this.colLabelField.Name = EmbeddedDataHolder.bf(4905);
+            this.colLabelField.FieldName = EmbeddedDataHolder.GetString(4880);
+            this.colLabelField.Name = EmbeddedDataHolder.GetString(4905);
             this.colLabelField.OptionsColumn.AllowSort = DefaultBoolean.False;
             this.colLabelField.OptionsColumn.ReadOnly = true;
             this.colLabelField.OptionsFilter.AllowFilter = false;
@@ -590,13 +590,13 @@ namespace MapInfoConverter
                 new EditorButton(ButtonPredefines.SpinUp),
                 new EditorButton(ButtonPredefines.Right)
             });
-            this.repoLabelButtons.Name = EmbeddedDataHolder.bf(4928);
+            this.repoLabelButtons.Name = EmbeddedDataHolder.GetString(4928);
             this.repoLabelButtons.ButtonClick += new ButtonPressedEventHandler(this.repoLabelButtons_ButtonClick);
             this.gridFixed.AllowDrop = true;
             this.gridFixed.Dock = DockStyle.Fill;
             this.gridFixed.Location = new Point(0, 0);
             this.gridFixed.MainView = this.gridViewFixed;
-            this.gridFixed.Name = EmbeddedDataHolder.bf(4947);
+            this.gridFixed.Name = EmbeddedDataHolder.GetString(4947);
             this.gridFixed.RepositoryItems.AddRange(new RepositoryItem[]
             {
                 this.repoFixedButtons
@@ -614,15 +614,15 @@ namespace MapInfoConverter
                 this.colFixedField
             });
             this.gridViewFixed.GridControl = this.gridFixed;
-            this.gridViewFixed.Name = EmbeddedDataHolder.bf(4964);
+            this.gridViewFixed.Name = EmbeddedDataHolder.GetString(4964);
             this.gridViewFixed.OptionsCustomization.AllowColumnMoving = false;
             this.gridViewFixed.OptionsView.ShowGroupPanel = false;
             this.gridViewFixed.OptionsView.ShowIndicator = false;
             this.gridViewFixed.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-            this.colFixedField.Caption = EmbeddedDataHolder.bf(4983);
+            this.colFixedField.Caption = EmbeddedDataHolder.GetString(4983);
             this.colFixedField.ColumnEdit = this.repoFixedButtons;
-            this.colFixedField.FieldName = EmbeddedDataHolder.bf(4880);
-            this.colFixedField.Name = EmbeddedDataHolder.bf(5119);
+            this.colFixedField.FieldName = EmbeddedDataHolder.GetString(4880);
+            this.colFixedField.Name = EmbeddedDataHolder.GetString(5119);
             this.colFixedField.OptionsColumn.AllowSort = DefaultBoolean.False;
             this.colFixedField.OptionsColumn.ReadOnly = true;
             this.colFixedField.OptionsFilter.AllowFilter = false;
@@ -635,7 +635,7 @@ namespace MapInfoConverter
                 new EditorButton(ButtonPredefines.SpinUp),
                 new EditorButton(ButtonPredefines.Right)
             });
-            this.repoFixedButtons.Name = EmbeddedDataHolder.bf(5142);
+            this.repoFixedButtons.Name = EmbeddedDataHolder.GetString(5142);
             this.repoFixedButtons.ButtonClick += new ButtonPressedEventHandler(this.repoFixedButtons_ButtonClick);
             this.groupBoxType.Controls.Add(this.lookUpPalette);
             this.groupBoxType.Controls.Add(this.checkByPalette);
@@ -643,29 +643,29 @@ namespace MapInfoConverter
             this.groupBoxType.Controls.Add(this.radioGroupType);
             this.groupBoxType.Dock = DockStyle.Fill;
             this.groupBoxType.Location = new Point(0, 0);
-            this.groupBoxType.Name = EmbeddedDataHolder.bf(5163);
+            this.groupBoxType.Name = EmbeddedDataHolder.GetString(5163);
             this.groupBoxType.Size = new Size(544, 89);
             this.groupBoxType.TabIndex = 5;
             this.groupBoxType.TabStop = false;
-            this.groupBoxType.Text = EmbeddedDataHolder.bf(5176);
+            this.groupBoxType.Text = EmbeddedDataHolder.GetString(5176);
             this.lookUpPalette.Location = new Point(6, 44);
-            this.lookUpPalette.Name = EmbeddedDataHolder.bf(5215);
+            this.lookUpPalette.Name = EmbeddedDataHolder.GetString(5215);
             this.lookUpPalette.Properties.Buttons.AddRange(new EditorButton[]
             {
                 new EditorButton(ButtonPredefines.Combo)
             });
             this.lookUpPalette.Properties.Columns.AddRange(new LookUpColumnInfo[]
             {
-                new LookUpColumnInfo(EmbeddedDataHolder.bf(5256), EmbeddedDataHolder.bf(5271), 20, FormatType.None, "", true, HorzAlignment.Center),
-                new LookUpColumnInfo(EmbeddedDataHolder.bf(5278), EmbeddedDataHolder.bf(5287))
+                new LookUpColumnInfo(EmbeddedDataHolder.GetString(5256), EmbeddedDataHolder.GetString(5271), 20, FormatType.None, "", true, HorzAlignment.Center),
+                new LookUpColumnInfo(EmbeddedDataHolder.GetString(5278), EmbeddedDataHolder.GetString(5287))
             });
-            this.lookUpPalette.Properties.DisplayMember = EmbeddedDataHolder.bf(5278);
+            this.lookUpPalette.Properties.DisplayMember = EmbeddedDataHolder.GetString(5278);
             this.lookUpPalette.Size = new Size(249, 20);
             this.lookUpPalette.TabIndex = 6;
             this.lookUpPalette.Visible = false;
             this.checkByPalette.Location = new Point(261, 19);
-            this.checkByPalette.Name = EmbeddedDataHolder.bf(5304);
-            this.checkByPalette.Properties.Caption = EmbeddedDataHolder.bf(5333);
+            this.checkByPalette.Name = EmbeddedDataHolder.GetString(5304);
+            this.checkByPalette.Properties.Caption = EmbeddedDataHolder.GetString(5333);
             this.checkByPalette.Properties.CheckStyle = CheckStyles.Radio;
             this.checkByPalette.Properties.RadioGroupIndex = 100;
             this.checkByPalette.Size = new Size(257, 19);
@@ -674,8 +674,8 @@ namespace MapInfoConverter
             this.checkByPalette.CheckedChanged += new EventHandler(this.checkByPalette_CheckedChanged);
             this.checkByField.EditValue = true;
             this.checkByField.Location = new Point(12, 19);
-            this.checkByField.Name = EmbeddedDataHolder.bf(5416);
-            this.checkByField.Properties.Caption = EmbeddedDataHolder.bf(5441);
+            this.checkByField.Name = EmbeddedDataHolder.GetString(5416);
+            this.checkByField.Properties.Caption = EmbeddedDataHolder.GetString(5441);
             this.checkByField.Properties.CheckStyle = CheckStyles.Radio;
             this.checkByField.Properties.RadioGroupIndex = 100;
             this.checkByField.Size = new Size(243, 19);
@@ -684,7 +684,7 @@ namespace MapInfoConverter
             this.radioGroupType.AllowDrop = true;
             this.radioGroupType.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             this.radioGroupType.Location = new Point(6, 44);
-            this.radioGroupType.Name = EmbeddedDataHolder.bf(5518);
+            this.radioGroupType.Name = EmbeddedDataHolder.GetString(5518);
             this.radioGroupType.Size = new Size(532, 38);
             this.radioGroupType.TabIndex = 3;
             this.radioGroupType.SelectedIndexChanged += new EventHandler(this.radioGroupType_SelectedIndexChanged);
@@ -696,10 +696,10 @@ namespace MapInfoConverter
             base.ClientSize = new Size(544, 506);
             base.Controls.Add(this.splitMain);
             base.Controls.Add(this.groupBoxButtons);
-            base.Icon = (Icon)resources.GetObject(EmbeddedDataHolder.bf(3128));
-            base.Name = EmbeddedDataHolder.bf(5559);
+            base.Icon = (Icon)resources.GetObject(EmbeddedDataHolder.GetString(3128));
+            base.Name = EmbeddedDataHolder.GetString(5559);
             base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = EmbeddedDataHolder.bf(5580);
+            this.Text = EmbeddedDataHolder.GetString(5580);
             base.FormClosed += new FormClosedEventHandler(this.SelectType_FormClosed);
             base.Load += new EventHandler(this.SelectType_Load);
             this.groupBoxButtons.ResumeLayout(false);

@@ -29,7 +29,7 @@ namespace MapInfoConverter.Internal
                 if (name == text)
                 {
                     Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(name);
-                    byte[] bytes = StreamHelper.bn(manifestResourceStream);
+                    byte[] bytes = StreamHelper.ReadAll(manifestResourceStream);
                     LoadedAssembly = Assembly.Load(bytes);
                     return;
                 }

@@ -1,5 +1,5 @@
-// bf below is a stand-in for the accessor of the program's hidden string table, which is not
-// shipped: it decodes nothing and returns an empty string.
+// GetString below is a stand-in for the accessor of the program's hidden string table, which is
+// not shipped: it decodes nothing and returns an empty string.
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -21,11 +21,11 @@ namespace MapInfoConverter.Internal
 				Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(executingAssembly.GetName().Name + executingAssembly.GetName().Name);
 				// An exception here fails the type initializer, and the type stays unusable for
 				// the rest of the process.
-				ResourceBytes = StreamHelper.bn(manifestResourceStream);
+				ResourceBytes = StreamHelper.ReadAll(manifestResourceStream);
 			}
 		}
 
-		internal static string bf(int n)
+		internal static string GetString(int n)
 		{
 			return "";
 		}

@@ -15,7 +15,7 @@ namespace MapInfoConverter.Internal
 		/// <summary>
 		/// Reads the whole stream into a byte array.
 		/// </summary>
-		internal static byte[] bn(System.IO.Stream stream)
+		internal static byte[] ReadAll(System.IO.Stream stream)
 		{
 			System.IO.MemoryStream memory = new System.IO.MemoryStream();
 			stream.CopyTo(memory);

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace MapInfoConverter
 {
 	/// <summary>
-	/// Name, Label, Coment and PackOfBaets stay null until assigned.
+	/// Name, Label, Coment and Points stay null until assigned.
 	/// </summary>
 	public class GeographicalObjectInfo
 	{
@@ -19,7 +19,7 @@ namespace MapInfoConverter
 			this.SQLiteDataStr = "";
 		}
 
-		internal MapInfoConverter.PointDouble[] PackOfBaets;
+		internal MapInfoConverter.PointDouble[] Points;
 
 		internal int DependentObject;
 

@@ -34,7 +34,7 @@ namespace MapInfoConverter
                     info.Coment = item.Text;
                     // У объекта ann нет строки атрибутов: пустой текст для INSERT
                     info.SQLiteDataStr = "''";
-                    info.PackOfBaets = item.Sections[i].ConvertAll(p => new PointDouble(p.X, p.Y)).ToArray();
+                    info.Points = item.Sections[i].ConvertAll(p => new PointDouble(p.X, p.Y)).ToArray();
                     if (i == 0 && item.Sections.Count > 1) info.DependentObject = item.Sections.Count - 1;
                     target.Add(info);
                 }

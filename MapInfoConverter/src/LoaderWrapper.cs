@@ -126,7 +126,7 @@ namespace MapInfoConverter
             projection.ShowDialog(owner);
             foreach (Shape shape in shapes)
             {
-                MonsterGeo.GeoToCartesian(shape.Info.PackOfBaets, gsp, sp.GeoMethod);
+                MonsterGeo.GeoToCartesian(shape.Info.Points, gsp, sp.GeoMethod);
                 shape.Target.Add(shape.Info);
             }
             return setting;
@@ -232,7 +232,7 @@ namespace MapInfoConverter
         private static Shape NewShape(List<GeographicalObjectInfo> target, PointDouble[] points, int row)
         {
             GeographicalObjectInfo info = new GeographicalObjectInfo();
-            info.PackOfBaets = points;
+            info.Points = points;
             return new Shape { Target = target, Info = info, Row = row };
         }
 

@@ -399,7 +399,7 @@ namespace MapInfoConverter
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
                 stream.Write(array, 0, array.Length);
                 line = "";
-                for (int j = 0; (j < info.PackOfBaets.Length) && proceed; j++)
+                for (int j = 0; (j < info.Points.Length) && proceed; j++)
                 {
                     if (j > 0)
                     {
@@ -409,7 +409,7 @@ namespace MapInfoConverter
                         }
                         line = line + "\r\n";
                     }
-                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.PackOfBaets[j].X, info.PackOfBaets[j].Y });
+                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
                 }
                 line = line + "\r\n";
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
@@ -450,7 +450,7 @@ namespace MapInfoConverter
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
                 stream.Write(array, 0, array.Length);
                 line = "";
-                for (int j = 0; (j < info.PackOfBaets.Length) && proceed; j++)
+                for (int j = 0; (j < info.Points.Length) && proceed; j++)
                 {
                     if (j > 0)
                     {
@@ -460,7 +460,7 @@ namespace MapInfoConverter
                         }
                         line = line + "\r\n";
                     }
-                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.PackOfBaets[j].X, info.PackOfBaets[j].Y });
+                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
                 }
                 line = line + "\r\n";
                 if ((info.DependentObject == -1))
@@ -489,7 +489,7 @@ namespace MapInfoConverter
                         }
                         info = this.lines[i];
                         line = "\r\n";
-                        for (int j = 0; (j < info.PackOfBaets.Length) && proceed; j++)
+                        for (int j = 0; (j < info.Points.Length) && proceed; j++)
                         {
                             if (j > 0)
                             {
@@ -499,7 +499,7 @@ namespace MapInfoConverter
                                 }
                                 line = line + "\r\n";
                             }
-                            line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.PackOfBaets[j].X, info.PackOfBaets[j].Y });
+                            line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
                         }
                         line = line + "\r\n";
                         array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
@@ -542,7 +542,7 @@ namespace MapInfoConverter
                     line = line + string.Format(",{0}", i + 1);
                 }
                 line = line + "\r\n";
-                line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.PackOfBaets[0].X, info.PackOfBaets[0].Y });
+                line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[0].X, info.Points[0].Y });
                 line = line + "\r\n";
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
                 stream.Write(array, 0, array.Length);

@@ -17,7 +17,7 @@ namespace MapInfoConverter.Tests
         private static string Summary(IEnumerable<GeographicalObjectInfo> objects)
         {
             return string.Join("|", objects.Select(o => o.Code + ";" + o.Label + ";" + o.Coment + ";" + o.DependentObject + ";"
-                + string.Join(" ", o.PackOfBaets.Select(p => p.X.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture) + "," + p.Y.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture)))));
+                + string.Join(" ", o.Points.Select(p => p.X.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture) + "," + p.Y.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture)))));
         }
 
         private static string Summary(Session session)
@@ -166,7 +166,7 @@ namespace MapInfoConverter.Tests
                     for (int i = 0; i < 400000; i++)
                     {
                         GeographicalObjectInfo point = new GeographicalObjectInfo { Label = "", Coment = "" };
-                        point.PackOfBaets = new[] { new PointDouble(i, i) };
+                        point.Points = new[] { new PointDouble(i, i) };
                         session.Points.Add(point);
                     }
                     session.Start(output, 1);

@@ -43,7 +43,7 @@ namespace MapInfoConverter.Tests
                     Assert.Equal("5 первый", contur.Coment);
                     Assert.Equal("tm", contur.Name);
                     Assert.Equal("'5,Лес \"густой\",первый'", contur.SQLiteDataStr);
-                    Assert.Equal(4, contur.PackOfBaets.Length);
+                    Assert.Equal(4, contur.Points.Length);
 
                     Assert.Equal(new[] { 7, 7, 8 }, session.Lines.Select(l => l.Code));
                     Assert.Equal(new[] { 1, -1, -1 }, session.Lines.Select(l => l.DependentObject));
@@ -52,10 +52,10 @@ namespace MapInfoConverter.Tests
                     Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), session.Lines[2].pencolor.ToArgb());
 
                     Assert.Equal(new[] { 9, 10 }, session.Points.Select(p => p.Code));
-                    Assert.Equal(39, session.Points[0].PackOfBaets[0].X, 7);
-                    Assert.Equal(54.1255882, session.Points[0].PackOfBaets[0].Y, 7);
-                    Assert.Equal(40.5292346, session.Points[1].PackOfBaets[0].X, 7);
-                    Assert.Equal(54.1158735, session.Points[1].PackOfBaets[0].Y, 7);
+                    Assert.Equal(39, session.Points[0].Points[0].X, 7);
+                    Assert.Equal(54.1255882, session.Points[0].Points[0].Y, 7);
+                    Assert.Equal(40.5292346, session.Points[1].Points[0].X, 7);
+                    Assert.Equal(54.1158735, session.Points[1].Points[0].Y, 7);
 
                     Assert.Same(session.Lines, ((DevExpress.XtraGrid.GridControl)Ui.Field(session.Form, "gridControlLines")).DataSource);
                 }
@@ -74,7 +74,7 @@ namespace MapInfoConverter.Tests
                 using (Session session = new Session())
                 {
                     session.Load(tab);
-                    PointDouble point = session.Points.Single().PackOfBaets[0];
+                    PointDouble point = session.Points.Single().Points[0];
                     Assert.Equal(x, point.X, 7);
                     Assert.Equal(y, point.Y, 7);
                 }
@@ -183,12 +183,12 @@ namespace MapInfoConverter.Tests
                 {
                     session.Load(tab);
                     Assert.Equal(new[] { 1, 3 }, session.Lines.Select(l => l.Code));
-                    Assert.Equal(new[] { 2, 3 }, session.Lines.Select(l => l.PackOfBaets.Length));
+                    Assert.Equal(new[] { 2, 3 }, session.Lines.Select(l => l.Points.Length));
                     Assert.Equal(new[] { 5, 6, 7, 7 }, session.Conturs.Select(c => c.Code));
-                    Assert.Equal("0 0,2 0,2 1,0 1", string.Join(",", session.Conturs[0].PackOfBaets.Select(p => p.X + " " + p.Y)));
-                    Assert.Equal(5, session.Conturs[3].PackOfBaets[0].X);
+                    Assert.Equal("0 0,2 0,2 1,0 1", string.Join(",", session.Conturs[0].Points.Select(p => p.X + " " + p.Y)));
+                    Assert.Equal(5, session.Conturs[3].Points[0].X);
                     Assert.Equal(8, session.Points.Single().Code);
-                    Assert.Equal(4, session.Points.Single().PackOfBaets[0].X);
+                    Assert.Equal(4, session.Points.Single().Points[0].X);
                 }
             });
         }

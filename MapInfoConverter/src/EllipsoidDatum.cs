@@ -13,29 +13,29 @@ namespace MapInfoConverter
         /// <summary>
         /// Имя для идентификации
         /// </summary>
-        internal string Identif;
+        internal string Name;
 
         /// <summary>
         /// Большая полуось
         /// </summary>
-        internal double Factor;
+        internal double SemiMajorAxis;
 
         /// <summary>
         /// Полярное сжатие
         /// </summary>
-        internal double Flat;
+        internal double Flattening;
 
 
         /// <summary>
-        /// Factor holds the semi-major axis in meters and Flat holds the flattening, not the
-        /// inverse flattening; for example 0.00335 rather than 298.3.
+        /// SemiMajorAxis is in meters, and Flattening holds the flattening, not the inverse
+        /// flattening; for example 0.00335 rather than 298.3.
         /// </summary>
         internal EllipsoidDatum(int id, string name, double semiMajorAxis, double flattening)
         {
             Id = id;
-            Identif = name;
-            Factor = semiMajorAxis;
-            Flat = flattening;
+            Name = name;
+            SemiMajorAxis = semiMajorAxis;
+            Flattening = flattening;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace MapInfoConverter
     {
         public GeoParamStart gsp;
         public SettingProjection sp;
-        public string FailName = "";
+        public string FileName = "";
 
         public FormChangeProjection()
         {
@@ -26,8 +26,8 @@ namespace MapInfoConverter
                 Close();
                 return;
             }
-            // An empty FailName leaves the title unchanged.
-            if (FailName.Length > 0) Text = Text + @" - " + FailName;
+            // An empty FileName leaves the title unchanged.
+            if (FileName.Length > 0) Text = Text + @" - " + FileName;
             textBox_TemplateProjection.Text = sp.ProjectionName;
 
             // 描画値読込
@@ -49,11 +49,11 @@ namespace MapInfoConverter
                 textBox_Y1.Text = sp.ControlPoints[1].X.ToString();
 
                 // 変換後データ
-                if (!MonsterGeo.IsTransversalProjection(sp.GeoMethod))
+                if (!MonsterGeo.IsUnconvertedProjection(sp.GeoMethod))
                 {
                     // A copy is converted, so sp keeps its pixel coordinates.
                     PointDouble[] points = { new PointDouble(sp.ControlPoints[0].X, sp.ControlPoints[0].Y), new PointDouble(sp.ControlPoints[1].X, sp.ControlPoints[1].Y) };
-                    MonsterGeo.GeoToCartesian(points, gsp, sp.GeoMethod);
+                    MonsterGeo.ProjectedToGeographic(points, gsp, sp.GeoMethod);
                     // Converted values are shown with six decimals; the pixel values above use the
                     // default format.
                     textBox_X3.Text = points[0].Y.ToString(@"0.000000");

@@ -36,7 +36,7 @@ namespace MapInfoConverter
             // e² = f(2 - f); for f = 1/298.257 this gives about 0.0066944.
             E2 = Flattening * (2 - Flattening);
             Ep2 = E2 / (1 - E2);
-            // E1 is the e1 term of the footpoint-latitude series in GeoToCartesianWest.
+            // E1 is the e1 term of the footpoint-latitude series in TransverseMercatorToGeographic.
             E1 = (1 - Math.Sqrt(1 - E2)) / (1 + Math.Sqrt(1 - E2));
             E4 = E2 * E2;
             E6 = E4 * E2;
@@ -56,8 +56,8 @@ namespace MapInfoConverter
         /// </summary>
         internal GeoParamStart(EllipsoidDatum ed)
         {
-            SemiMajorAxis = ed.Factor;
-            Flattening = ed.Flat;
+            SemiMajorAxis = ed.SemiMajorAxis;
+            Flattening = ed.Flattening;
             E2 = Flattening * (2 - Flattening);
             Ep2 = E2 / (1 - E2);
             E1 = (1 - Math.Sqrt(1 - E2)) / (1 + Math.Sqrt(1 - E2));

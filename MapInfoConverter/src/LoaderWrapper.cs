@@ -118,15 +118,15 @@ namespace MapInfoConverter
                 info.SQLiteDataStr = "'" + string.Join(delimiter, row.ItemArray.Select(v => v.ToString())).Replace("'", "''") + "'";
             }
 
-            GeoParamStart gsp = MonsterGeo.InitEllipsoidStart(sp.Units);
+            GeoParamStart gsp = MonsterGeo.InitEllipsoidStart(sp.DatumId);
             FormChangeProjection projection = new FormChangeProjection();
             projection.gsp = gsp;
             projection.sp = sp;
-            projection.FailName = Path.GetFileName(fileName);
+            projection.FileName = Path.GetFileName(fileName);
             projection.ShowDialog(owner);
             foreach (Shape shape in shapes)
             {
-                MonsterGeo.GeoToCartesian(shape.Info.Points, gsp, sp.GeoMethod);
+                MonsterGeo.ProjectedToGeographic(shape.Info.Points, gsp, sp.GeoMethod);
                 shape.Target.Add(shape.Info);
             }
             return setting;
@@ -148,7 +148,7 @@ namespace MapInfoConverter
             }
             sp.ProjectionParameters = parameters.Split(',');
             sp.GeoMethod = int.Parse(sp.ProjectionParameters[0].Trim());
-            sp.Units = int.Parse(sp.ProjectionParameters[1].Trim());
+            sp.DatumId = int.Parse(sp.ProjectionParameters[1].Trim());
         }
 
         /// <summary>

@@ -107,13 +107,13 @@ namespace MapInfoConverter
         /// <summary>
         /// True for every method except 8 and 10.
         /// </summary>
-        internal static bool IsTransversalProjection(int n)
+        internal static bool IsUnconvertedProjection(int n)
         {
             if (n == 10) return false;
             return n != 8;
         }
 
-        internal static bool EqualsMeterator(int n)
+        internal static bool IsMercator(int n)
         {
             return n == 10;
         }
@@ -123,7 +123,7 @@ namespace MapInfoConverter
         /// 2chi..8chi turns chi into geodetic latitude. For example Y - FalseNorthing = 0 gives chi
         /// = 0 and latitude 0.
         /// </summary>
-        private static void GeoToCartesianNorth(PointDouble point, GeoParamStart gp)
+        private static void MercatorToGeographic(PointDouble point, GeoParamStart gp)
         {
             var expY = Math.Exp((point.Y - gp.FalseNorthing) / (gp.SemiMajorAxis * gp.ScaleFactor));
             var chi = 2 * Math.Atan(expY) - 0.5 * Math.PI;
@@ -138,17 +138,17 @@ namespace MapInfoConverter
         /// <summary>
         /// Converts the points in place. Methods other than 8 and 10 leave the points unchanged.
         /// </summary>
-        internal static void GeoToCartesian(PointDouble[] points, GeoParamStart gp, int method)
+        internal static void ProjectedToGeographic(PointDouble[] points, GeoParamStart gp, int method)
         {
             if (method == 10)
             {
                 for (var i = 0; i < points.Length; i++)
-                    GeoToCartesianNorth(points[i], gp);
+                    MercatorToGeographic(points[i], gp);
             }
             else if (method == 8)
             {
                 for (var i = 0; i < points.Length; i++)
-                    GeoToCartesianWest(points[i], gp);
+                    TransverseMercatorToGeographic(points[i], gp);
             }
         }
 
@@ -156,7 +156,7 @@ namespace MapInfoConverter
         /// Inverse Transverse Mercator series: meridional arc to footpoint latitude phi1, then
         /// corrections in powers of d.
         /// </summary>
-        private static void GeoToCartesianWest(PointDouble point, GeoParamStart gp)
+        private static void TransverseMercatorToGeographic(PointDouble point, GeoParamStart gp)
         {
             double northingOrigin = 0;
             // Inverted flips both offsets from the false origin, which mirrors the grid through

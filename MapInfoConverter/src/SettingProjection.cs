@@ -9,7 +9,7 @@ namespace MapInfoConverter
 		internal SettingProjection()
 		{
 			this.GeoMethod = 1;
-			this.Units = 104;
+			this.DatumId = 104;
 			this.DatumName = "";
 		}
 
@@ -19,7 +19,7 @@ namespace MapInfoConverter
 
 		internal int GeoMethod;
 
-		internal int Units;
+		internal int DatumId;
 
 		internal string DatumName;
 

@@ -12,7 +12,7 @@ namespace MapInfoConverter.Tests
             foreach (EllipsoidDatum datum in MonsterGeo.mcDatumsParam)
             {
                 GeoParamStart found = MonsterGeo.InitEllipsoidStart(datum.Id);
-                Assert.True(datum.Factor == found.SemiMajorAxis && datum.Flat == found.Flattening, "datum " + datum.Id);
+                Assert.True(datum.SemiMajorAxis == found.SemiMajorAxis && datum.Flattening == found.Flattening, "datum " + datum.Id);
             }
         }
 
@@ -52,7 +52,7 @@ namespace MapInfoConverter.Tests
         [Fact]
         public void OnlyTransverseMercatorAndMercatorAreConverted()
         {
-            Assert.Equal(new[] { 8, 10 }, Enumerable.Range(0, 40).Where(m => !MonsterGeo.IsTransversalProjection(m)));
+            Assert.Equal(new[] { 8, 10 }, Enumerable.Range(0, 40).Where(m => !MonsterGeo.IsUnconvertedProjection(m)));
         }
     }
 }

@@ -352,8 +352,8 @@ namespace MapInfoConverter
 
         private void Export(SettingThread settings)
         {
-            bool bNumber = settings.AddText;
-            bool bPSM = settings.SaveSqlite;
+            bool addText = settings.AddText;
+            bool saveSqlite = settings.SaveSqlite;
             string fileName = settings.FileName;
             ManualResetEvent cancelEvent = settings.StopEvent;
             MemoryStream stream = new MemoryStream();
@@ -387,11 +387,11 @@ namespace MapInfoConverter
                 {
                     line = line + string.Format(",\"{0}\"", info.Label);
                 }
-                if (bNumber)
+                if (addText)
                 {
                     line = line + string.Format(",{0}", info.Coment);
                 }
-                if (bPSM)
+                if (saveSqlite)
                 {
                     line = line + string.Format(",{0}", i + 1);
                 }
@@ -438,11 +438,11 @@ namespace MapInfoConverter
                 {
                     line = line + string.Format(",\"{0}\"", info.Label);
                 }
-                if (bNumber)
+                if (addText)
                 {
                     line = line + string.Format(",{0}", info.Coment);
                 }
-                if (bPSM)
+                if (saveSqlite)
                 {
                     line = line + string.Format(",{0}", i + 1);
                 }
@@ -533,11 +533,11 @@ namespace MapInfoConverter
                 {
                     line = line + string.Format(",\"{0}\"", info.Label);
                 }
-                if (bNumber)
+                if (addText)
                 {
                     line = line + string.Format(",{0}", info.Coment);
                 }
-                if (bPSM)
+                if (saveSqlite)
                 {
                     line = line + string.Format(",{0}", i + 1);
                 }
@@ -581,7 +581,7 @@ namespace MapInfoConverter
                     }
                 }
             }
-            if (bPSM && ((cancelEvent == null) || !cancelEvent.WaitOne(0)))
+            if (saveSqlite && ((cancelEvent == null) || !cancelEvent.WaitOne(0)))
             {
                 string filename = Path.ChangeExtension(fileName, ".sqlite");
                 try

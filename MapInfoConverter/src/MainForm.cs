@@ -125,9 +125,9 @@ namespace MapInfoConverter
                 );
                 XmlSerializer serializer = new XmlSerializer(typeof(SettingsMapConverter));
                 MemoryStream stream = new MemoryStream();
-                serializer.Serialize((Stream)stream, (object)obj);
+                serializer.Serialize(stream, obj);
                 byte[] buffer = stream.ToArray();
-                FileStream fileStream = new FileStream(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "converter.xml"), FileMode.Create);
+                FileStream fileStream = new FileStream(Path.Combine(ExePath, "converter.xml"), FileMode.Create);
                 fileStream.Write(buffer, 0, buffer.Length);
                 fileStream.Close();
             }
@@ -156,7 +156,7 @@ namespace MapInfoConverter
                 {
                     this.barEditItemLabel.Visibility = BarItemVisibility.Always;
                 }
-                Point p = new Point(((MouseEventArgs)e).X + base.Location.X, ((MouseEventArgs)e).Y + this.Location.Y + this.tabControl.Location.Y);
+                Point p = new Point(e.X + base.Location.X, e.Y + this.Location.Y + this.tabControl.Location.Y);
                 p = new Point(p.X, p.Y + this.barMainMenu.Size.Height);
                 this.barEditItemCode.Tag = view;
                 this.barEditItemLabel.Tag = view;
@@ -166,8 +166,7 @@ namespace MapInfoConverter
 
         private void gridViewLines_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            int index = e.RowHandle;
-            if (index >= 0)
+            if (e.RowHandle >= 0)
             {
                 GeographicalObjectInfo info = this.gridViewLines.GetRow(e.RowHandle) as GeographicalObjectInfo;
                 if (e.Column == this.gridColumnLabelLines)
@@ -179,8 +178,7 @@ namespace MapInfoConverter
 
         private void gridViewContur_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            int index = e.RowHandle;
-            if (index >= 0)
+            if (e.RowHandle >= 0)
             {
                 GeographicalObjectInfo info = this.gridViewContur.GetRow(e.RowHandle) as GeographicalObjectInfo;
                 if (e.Column == this.gridColumnLabelContur)
@@ -256,7 +254,7 @@ namespace MapInfoConverter
         private void barButtonItemHelp_ItemClick(object sender, ItemClickEventArgs e)
         {
             InfoProg prog = new InfoProg();
-            DialogResult result = prog.ShowDialog(this);
+            prog.ShowDialog(this);
         }
 
         private void barButtonItemAbort_ItemClick(object sender, ItemClickEventArgs e)
@@ -291,7 +289,7 @@ namespace MapInfoConverter
             }
             else
             {
-                DialogResult result2 = MessageBox.Show(this, "Данные для экспорта не загружены. Для экспорта данных откройте первый файл в формате MapInfo tab или Atlas GIS ann.", "Экспорт", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "Данные для экспорта не загружены. Для экспорта данных откройте первый файл в формате MapInfo tab или Atlas GIS ann.", "Экспорт", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -773,9 +771,9 @@ namespace MapInfoConverter
         {
             try
             {
-                FileStream stream = new FileStream(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "converter.xml"), FileMode.Open);
+                FileStream stream = new FileStream(Path.Combine(ExePath, "converter.xml"), FileMode.Open);
                 byte[] buffer = new byte[stream.Length];
-                int num = stream.Read(buffer, 0, buffer.Length);
+                stream.Read(buffer, 0, buffer.Length);
                 stream.Close();
                 XmlSerializer serializer = new XmlSerializer(typeof(SettingsMapConverter));
                 MemoryStream stream2 = new MemoryStream(buffer);
@@ -801,8 +799,7 @@ namespace MapInfoConverter
         {
             if (disposing)
             {
-                IContainer container = this.components;
-                if (container != null)
+                if (this.components != null)
                 {
                     this.components.Dispose();
                 }

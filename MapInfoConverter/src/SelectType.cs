@@ -167,9 +167,9 @@ namespace MapInfoConverter
         /// </summary>
         private void gridViewData_DragObjectStart(object sender, DragObjectStartEventArgs e)
         {
-            if (e.DragObject as GridColumn != null)
+            GridColumn column = e.DragObject as GridColumn;
+            if (column != null)
             {
-                GridColumn column = e.DragObject as GridColumn;
                 e.Allow = false;
                 this.gridData.DoDragDrop(column.Tag.ToString(), DragDropEffects.Copy);
             }
@@ -426,8 +426,7 @@ namespace MapInfoConverter
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources;
-            resources = new ComponentResourceManager(typeof(SelectType));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectType));
             this.groupBoxButtons = new GroupBox();
             this.btnOk = new SimpleButton();
             this.splitMain = new SplitContainer();

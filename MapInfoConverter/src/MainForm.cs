@@ -407,7 +407,7 @@ namespace MapInfoConverter
                         }
                         line = line + "\r\n";
                     }
-                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
+                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", info.Points[j].X, info.Points[j].Y);
                 }
                 line = line + "\r\n";
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
@@ -458,7 +458,7 @@ namespace MapInfoConverter
                         }
                         line = line + "\r\n";
                     }
-                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
+                    line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", info.Points[j].X, info.Points[j].Y);
                 }
                 line = line + "\r\n";
                 if ((info.DependentObject == -1))
@@ -497,7 +497,7 @@ namespace MapInfoConverter
                                 }
                                 line = line + "\r\n";
                             }
-                            line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[j].X, info.Points[j].Y });
+                            line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", info.Points[j].X, info.Points[j].Y);
                         }
                         line = line + "\r\n";
                         array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
@@ -540,7 +540,7 @@ namespace MapInfoConverter
                     line = line + string.Format(",{0}", i + 1);
                 }
                 line = line + "\r\n";
-                line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", new object[] { info.Points[0].X, info.Points[0].Y });
+                line = line + string.Format(CultureInfo.InvariantCulture, " {0},{1}", info.Points[0].X, info.Points[0].Y);
                 line = line + "\r\n";
                 array = Encoding.Convert(Encoding.Default, Encoding.GetEncoding(1251), Encoding.Default.GetBytes(line));
                 stream.Write(array, 0, array.Length);
